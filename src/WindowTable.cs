@@ -1,5 +1,6 @@
 namespace WindowsNetworkFixandOptimizerUtility
 {
+    using System.Collections.Generic;
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
@@ -141,8 +142,8 @@ namespace WindowsNetworkFixandOptimizerUtility
                 tmpSTKPNL.Children.Add(tmpTboxOne);
                 tmpSTKPNL.Children.Add(tmpBTNone);
 
-                // If a lookup throws, only this box and button pair is dropped. Later cells in the
-                // row then shift left, out of their columns.
+                // If a lookup throws, only this box and button pair is dropped, so a NIC with no
+                // gateway has no gateway box.
                 try
                 {
                     string IPAddr = MainWindow.dictNICName_IP[key1];
@@ -166,10 +167,11 @@ namespace WindowsNetworkFixandOptimizerUtility
                 {
                 }
 
-                // The mask is looked up by the NIC's address, not by its name.
+                // The mask is looked up by the NIC's address, not by its name. A missing mask leaves
+                // the box empty, as in the text output, so the gateway stays in its own column.
                 try
                 {
-                    string SM = MainWindow.dictIP_SM[MainWindow.dictNICName_IP[key1]];
+                    string SM = MainWindow.dictIP_SM.GetValueOrDefault(MainWindow.dictNICName_IP[key1], string.Empty);
                     var tmpTbox3 = new TextBox();
                     tmpTbox3.TextAlignment = TextAlignment.Right;
                     tmpTbox3.FontFamily = new FontFamily("Courier New");
