@@ -59,15 +59,14 @@ namespace WindowsNetworkFixandOptimizerUtility
             // Loop through dictionaries assembling final text.
             foreach (var key in MainWindow.dictNICName_IP.Keys)
             {
-                string name = string.Empty;
+                string ipAddress = string.Empty;
                 string subnet = string.Empty;
                 string gateway = string.Empty;
 
                 if (MainWindow.dictNICName_IP.ContainsKey(key))
                 {
-                    // This is the dictionary value, written under "IP Address". The key itself is
-                    // the NIC name.
-                    name = MainWindow.dictNICName_IP[key];
+                    // The key itself is the NIC name.
+                    ipAddress = MainWindow.dictNICName_IP[key];
                 }
 
                 // Masks and gateways are keyed by address. A missing entry leaves the cell empty,
@@ -83,7 +82,7 @@ namespace WindowsNetworkFixandOptimizerUtility
                 }
 
                 // CSV output assembly
-                line = line + this.AddSpaces(key, longestNameCount + 7) + ", " + this.AddSpaces(name, 17) + ", " + this.AddSpaces(subnet, 17) + ", " + this.AddSpaces(gateway, 17) + ".\n";
+                line = line + this.AddSpaces(key, longestNameCount + 7) + ", " + this.AddSpaces(ipAddress, 17) + ", " + this.AddSpaces(subnet, 17) + ", " + this.AddSpaces(gateway, 17) + ".\n";
             }
 
             this.tboxOutput.Text = line;
