@@ -49,11 +49,10 @@ namespace WindowsNetworkFixandOptimizerUtility
                 }
             }
 
-            string line = string.Empty;
             // Every cell is left-padded by AddSpaces, so columns line up in the monospaced output
             // box. If the longest NIC name is 10 characters, the NIC column is 17 wide. Longer
             // values are not cut, so they push later columns out of line.
-            line = line + this.AddSpaces("NIC", longestNameCount + 7) + ", " + this.AddSpaces("IP Address", 17) + ", " + this.AddSpaces("Subnet Mask", 17) + ", " + this.AddSpaces("Gateway", 17) + ".\n";
+            string line = this.AddSpaces("NIC", longestNameCount + 7) + ", " + this.AddSpaces("IP Address", 17) + ", " + this.AddSpaces("Subnet Mask", 17) + ", " + this.AddSpaces("Gateway", 17) + ".\n";
             line += "----------------------------------------------------------------------------------------------------------\n";
 
             // Loop through dictionaries assembling final text.
@@ -121,13 +120,13 @@ namespace WindowsNetworkFixandOptimizerUtility
                 tmpSTKPNL.Orientation = Orientation.Horizontal;
 
                 var pair = MainWindow.dictNICName_IP.ElementAt(i);
-                key1 = pair.Key.ToString();
+                key1 = pair.Key;
 
                 var tmpTboxOne = new TextBox();
                 tmpTboxOne.TextAlignment = TextAlignment.Right;
                 tmpTboxOne.FontFamily = new FontFamily("Courier New");
                 tmpTboxOne.Width = widthOfColumnOne;
-                tmpTboxOne.Text = pair.Key.ToString();
+                tmpTboxOne.Text = pair.Key;
 
                 var tmpBTNone = new Button();
                 tmpBTNone.Width = 25;
@@ -150,7 +149,7 @@ namespace WindowsNetworkFixandOptimizerUtility
                     tmpTbox2.TextAlignment = TextAlignment.Right;
                     tmpTbox2.FontFamily = new FontFamily("Courier New");
                     tmpTbox2.Width = 115;
-                    tmpTbox2.Text = IPAddr.ToString();
+                    tmpTbox2.Text = IPAddr;
 
                     var tmpBTN2 = new Button();
                     tmpBTN2.Width = 25;
@@ -175,7 +174,7 @@ namespace WindowsNetworkFixandOptimizerUtility
                     tmpTbox3.TextAlignment = TextAlignment.Right;
                     tmpTbox3.FontFamily = new FontFamily("Courier New");
                     tmpTbox3.Width = 115;
-                    tmpTbox3.Text = SM.ToString();
+                    tmpTbox3.Text = SM;
 
                     var tmpBTN3 = new Button();
                     tmpBTN3.Width = 25;
@@ -198,7 +197,7 @@ namespace WindowsNetworkFixandOptimizerUtility
                     tmpTbox4.TextAlignment = TextAlignment.Right;
                     tmpTbox4.FontFamily = new FontFamily("Courier New");
                     tmpTbox4.Width = 115;
-                    tmpTbox4.Text = DG.ToString();
+                    tmpTbox4.Text = DG;
 
                     var tmpBTN4 = new Button();
                     tmpBTN4.Width = 25;
@@ -229,8 +228,7 @@ namespace WindowsNetworkFixandOptimizerUtility
             // TextBox.
             Button btn = (Button)sender;
 
-            TextBox tmp = new TextBox();
-            tmp = (TextBox)btn.Tag;
+            TextBox tmp = (TextBox)btn.Tag;
             Clipboard.SetText(tmp.Text);
         }
 
@@ -266,8 +264,7 @@ namespace WindowsNetworkFixandOptimizerUtility
             // spaces then "NIC". When str is already i or longer, it is returned unchanged. A null
             // str throws.
             int strSize = str.Length;
-            int numOfSpacesNeeded = 0;
-            numOfSpacesNeeded = i - strSize;
+            int numOfSpacesNeeded = i - strSize;
 
             string tmpSpace = string.Empty;
             for (int curSpaces = 0; curSpaces < numOfSpacesNeeded; curSpaces++)
