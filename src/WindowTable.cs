@@ -256,15 +256,15 @@ namespace WindowsNetworkFixandOptimizerUtility
         /// Add spacing to the strings used to display the table.
         /// </summary>
         /// <param name="str"></param>
-        /// <param name="i"></param>
+        /// <param name="width"></param>
         /// <returns></returns>
-        public string AddSpaces(string str, int i)
+        public string AddSpaces(string str, int width)
         {
-            // Right-aligns str to width i by prepending spaces: AddSpaces("NIC", 10) gives 7
-            // spaces then "NIC". When str is already i or longer, it is returned unchanged. A null
+            // Right-aligns str to width by prepending spaces: AddSpaces("NIC", 10) gives 7
+            // spaces then "NIC". When str is already width or longer, it is returned unchanged. A null
             // str throws.
             int strSize = str.Length;
-            int numOfSpacesNeeded = i - strSize;
+            int numOfSpacesNeeded = width - strSize;
 
             string tmpSpace = string.Empty;
             for (int curSpaces = 0; curSpaces < numOfSpacesNeeded; curSpaces++)
