@@ -260,8 +260,8 @@ namespace WindowsNetworkFixandOptimizerUtility
         /// <returns></returns>
         public string AddSpaces(string str, int width)
         {
-            // Right-aligns str to width by prepending spaces: AddSpaces("NIC", 10) gives 7
-            // spaces then "NIC". When str is already width or longer, it is returned unchanged. A null
+            // Right-aligns str to width by prepending spaces: AddSpaces("NIC", 10) gives 7 spaces
+            // then "NIC". When str is already width or longer, it is returned unchanged. A null
             // str throws.
             int strSize = str.Length;
             int numOfSpacesNeeded = width - strSize;
